@@ -47,7 +47,7 @@ namespace KBeDeudoExample
             object[] arreglo = valor as object[];
             if (arreglo == null)
             {
-                return Convert.ToString(valor);
+                return valor is DBNull ? "DBNull" : Convert.ToString(valor);
             }
             return "[" + string.Join(", ", Array.ConvertAll(arreglo, Texto)) + "]";
         }
