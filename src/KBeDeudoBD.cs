@@ -132,19 +132,18 @@ namespace KBeDeudoBD
 
         public object AS_DataRequest(string ProviderName, object Data)
         {   
-            object[] pData;
-
-            if (!(Data is DBNull))
-                pData =  (object[])Data;
-            else
-            {
-                pData = new object[1];
-                pData[0] = "";
-            }
-
+            object[] pData = null;
 
             try
             {
+                if (!(Data is DBNull))
+                    pData =  (object[])Data;
+                else
+                {
+                    pData = new object[1];
+                    pData[0] = "";
+                }
+
                 return com.AS_DataRequest(ProviderName, pData);
             }
             catch (System.ServiceModel.FaultException soapException)
@@ -312,19 +311,19 @@ namespace KBeDeudoBD
 
         public int Generic(object pDataIN, out object pDataOUT)
         {
-            object[] pDataIN1;
-            if (pDataIN is DBNull)
-            {
-                pDataIN1 = new object[1];
-                pDataIN1[0] = "";
-            }
-            else
-                pDataIN1 = (object[])pDataIN;
-
+            object[] pDataIN1 = null;
             object[] pDataOUT1;
             int result; 
             try
             {
+                if (pDataIN is DBNull)
+                {
+                    pDataIN1 = new object[1];
+                    pDataIN1[0] = "";
+                }
+                else
+                    pDataIN1 = (object[])pDataIN;
+
                 result = this.com.Generic(pDataIN1, out pDataOUT1);
                 pDataOUT = pDataOUT1;
                 return result;
