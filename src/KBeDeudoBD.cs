@@ -13,7 +13,7 @@ namespace KBeDeudoBD
     [ComVisible(true), Guid("C80D36DE-7FB0-4A39-A811-ABE33C9F0BA1")]
     public interface IKBeDeudo
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string pStServidor, string pStServicio);
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
         System.DateTime BuscarFechaServidor();
@@ -34,8 +34,8 @@ namespace KBeDeudoBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_servidor;
+        private string g_servicio;
         private string Message = "Su Sesión ha expirado, por favor ingrese nuevamente";
 
         public KBeDeudo()
@@ -44,7 +44,7 @@ namespace KBeDeudoBD
 
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA,g_valueB);
+            Set_Appserver(g_servidor,g_servicio);
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) != 0)
             {
                 throw new System.Runtime.InteropServices.COMException(g_Txterror);
@@ -266,11 +266,11 @@ namespace KBeDeudoBD
             }
         }
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string pStServidor, string pStServicio)
         {            
-            g_valueA = valueA;
-            g_valueB = valueB;
-            com = (new KactusDiscovery.ServiceWrapper<KBeDeudoBD.ServiceReference.IKBeDeudoWCF>(valueA, valueB)).Channel;
+            g_servidor = pStServidor;
+            g_servicio = pStServicio;
+            com = (new KactusDiscovery.ServiceWrapper<KBeDeudoBD.ServiceReference.IKBeDeudoWCF>(pStServidor, pStServicio)).Channel;
         }
 
 
