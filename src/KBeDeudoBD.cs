@@ -279,10 +279,9 @@ namespace KBeDeudoBD
             try
             {
                 g_data_in = p_data_in;
-                object[] object1 = (object[]) p_data_in;
-                object[] object2;
-                int result = this.com.ProgramLogin(object1, out object2, out p_txtError);
-                p_data_out = object2;
+                object[] pDataOUT1;
+                int result = this.com.ProgramLogin((object[])p_data_in, out pDataOUT1, out p_txtError);
+                p_data_out = pDataOUT1;
                 return result;
             }
             catch (System.ServiceModel.FaultException soapException)
@@ -402,13 +401,11 @@ namespace KBeDeudoBD
 
         public void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT)
         {
-            object[] pArrPrograma1;
             object[] pDataOUT1;
 
             try
             {
-                pArrPrograma1 = (object[])pArrPrograma;
-                com.BuscarPathProgramaArreglo(pArrPrograma1, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
                 pDataOUT = pDataOUT1;
             }
             catch (System.ServiceModel.FaultException soapException)
@@ -418,8 +415,7 @@ namespace KBeDeudoBD
             catch (System.ServiceModel.CommunicationException eCommunication)
             {
                 InicializaServer();
-                pArrPrograma1 = (object[])pArrPrograma;
-                com.BuscarPathProgramaArreglo(pArrPrograma1, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
                 pDataOUT = pDataOUT1;
             }
             catch (System.TimeoutException eTimeout)
@@ -434,14 +430,9 @@ namespace KBeDeudoBD
 
         public int GenerarRMT(object pDataIN)
         {
-            object[] pDataIN1;
-            int result;
-
             try
             {
-                pDataIN1 = (object[])pDataIN;
-                result = com.GenerarRMT(pDataIN1);
-                return result;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException soapException)
             {
@@ -450,9 +441,7 @@ namespace KBeDeudoBD
             catch (System.ServiceModel.CommunicationException eCommunication)
             {
                 InicializaServer();
-                pDataIN1 = (object[])pDataIN;
-                result = com.GenerarRMT(pDataIN1);
-                return result;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (System.TimeoutException eTimeout)
             {
@@ -466,11 +455,9 @@ namespace KBeDeudoBD
 
         public void AsignaEmpresa(object pDataIN)
         {
-            object[] pDataIN1;
             try
             {
-                pDataIN1 = (object[])pDataIN;
-                com.AsignaEmpresa(pDataIN1);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException soapException)
             {
@@ -479,8 +466,7 @@ namespace KBeDeudoBD
             catch (System.ServiceModel.CommunicationException eCommunication)
             {
                 InicializaServer();
-                pDataIN1 = (object[])pDataIN;
-                com.AsignaEmpresa(pDataIN1);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (System.TimeoutException eTimeout)
             {
@@ -494,14 +480,12 @@ namespace KBeDeudoBD
 
         public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
         {
-            object[] pDataIN1;
             object[] pDataOUT1;
             int result;
 
             try
             {
-                pDataIN1 = (object[])pDataIN;
-                result = com.EjecutarSQL(pDataIN1, out pDataOUT1, out pStError);
+                result = com.EjecutarSQL((object[])pDataIN, out pDataOUT1, out pStError);
                 pDataOUT = pDataOUT1;
                 return result;
             }
@@ -512,8 +496,7 @@ namespace KBeDeudoBD
             catch (System.ServiceModel.CommunicationException eCommunication)
             {
                 InicializaServer();
-                pDataIN1 = (object[])pDataIN;
-                result = com.EjecutarSQL(pDataIN1, out pDataOUT1, out pStError);
+                result = com.EjecutarSQL((object[])pDataIN, out pDataOUT1, out pStError);
                 pDataOUT = pDataOUT1;
                 return result;
             }
